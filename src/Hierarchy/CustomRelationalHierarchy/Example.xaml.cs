@@ -27,7 +27,7 @@ namespace Telerik.Windows.Examples.GridView.Hierarchy.CustomRelationalHierarchy
         /// </summary>
         private void MasterTableDefinition_PreviewDataRowCreate(object sender, DataRecordCreateEventArgs e)
         {
-            Order order = (Order)e.Data;
+            global::Examples.GridView.CS.Order order = (global::Examples.GridView.CS.Order)e.Data;
             if (order.OrderID == 10951)
             {
                 if (this.loadDataNeeded)

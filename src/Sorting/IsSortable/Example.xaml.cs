@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace Telerik.Windows.Examples.GridView.Sorting.IsSortable
 {    

@@ -230,7 +230,7 @@ namespace Telerik.Windows.Examples
 		{
 			foreach (var employee in this.Employees)
 			{
-				foreach (var order in this.Orders.Where(order => order.EmployeeID == employee.EmployeeID))
+				foreach (var order in this.Orders.Where(order => order.EmployeeID == employee.EmployeeID && !employee.Orders.Contains(order)))
 				{
 					employee.Orders.Add(order);
 				}
