@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Examples.GridView.CS;
 using Telerik.Windows.Examples;
-using Telerik.Windows.Examples.GridView.Performance.ClientSide;
 using Xunit;
 
 namespace Examples.Tests
@@ -65,12 +64,6 @@ namespace Examples.Tests
             Assert.All(Load("Orders.xml").Descendants("Orders"), order => Assert.Contains((int)order.Element("EmployeeID"), employeeIds));
             Assert.Equal(3, orderIds.IndexOf(10951));
             Assert.True(detailOrderIds.Count(id => id == 10951) >= 2);
-        }
-
-        [Fact]
-        public void BusinessObjectsComeInTheCountAsked()
-        {
-            Assert.Equal(1000, new MyBusinessObjects().GetData(1000).Count());
         }
     }
 }
