@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Examples.GridView.CS;
 using Telerik.Windows.Examples;
@@ -51,6 +52,23 @@ namespace Examples.Tests
 
             Assert.Same(products[1], XmlRepository.GetProductByPRoductID(products, 2));
             Assert.Null(XmlRepository.GetProductByPRoductID(products, 3));
+        }
+
+        [Fact]
+        public void RepeatedEmployeeAndOrderReadsLinkEachOrderOnce()
+        {
+            var repository = new XmlRepository();
+            var employee = new Employee { EmployeeID = 1 };
+            var order = new Order { OrderID = 10951, EmployeeID = 1 };
+            typeof(XmlRepository).GetField("employees", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(repository, new ObservableCollection<Employee> { employee });
+            typeof(XmlRepository).GetField("orders", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(repository, new ObservableCollection<Order> { order });
+
+            repository.GetEmployees();
+            repository.GetOrders();
+            repository.GetEmployees();
+
+            Assert.Equal(new[] { order }, employee.Orders);
+            Assert.Same(employee, order.Employee);
         }
 
         [Fact]

@@ -8,6 +8,12 @@ namespace Telerik.Windows.Examples.GridView.Editors
 {
     public partial class Example : Telerik.Windows.QuickStart.Example
     {
+        /// <summary>
+        /// One generator for every row, so rows loaded within one clock tick still get different
+        /// dates.
+        /// </summary>
+        private static readonly Random random = new Random();
+
         public Example()
         {
             this.InitializeComponent();
@@ -30,8 +36,8 @@ namespace Telerik.Windows.Examples.GridView.Editors
                 GridViewCell cell = row.Items[5] as GridViewCell;
                 if (cell != null)
                 {
-                    DateTime newDate = DateTime.Now.AddYears(new Random().Next(-50, 0));
-                    newDate = newDate.AddYears(new Random().Next(10));
+                    DateTime newDate = DateTime.Now.AddYears(random.Next(-50, 0));
+                    newDate = newDate.AddYears(random.Next(10));
                     cell.Content = newDate.ToShortDateString();
                     // Both Content and Value are set to text, so the cell holds a string, not a
                     // DateTime.

@@ -64,9 +64,12 @@ namespace Telerik.Windows.Examples.GridView.Exporting
 
         void client_UploadStringCompleted(object sender, System.Net.UploadStringCompletedEventArgs e)
         {
-			// This opens Export.<extension> relative to the page in a new window. For example, Csv
-			// gives Export.csv.
-			HtmlPage.Window.Navigate(new Uri(HtmlPage.Document.DocumentUri, string.Format("Export.{0}", this.extension)), "_blank");
+			// Once the upload succeeded, this opens Export.<extension> relative to the page in a new
+			// window. For example, Csv gives Export.csv. A failed upload opens nothing.
+			if (e.Error == null)
+			{
+				HtmlPage.Window.Navigate(new Uri(HtmlPage.Document.DocumentUri, string.Format("Export.{0}", this.extension)), "_blank");
+			}
         }
 
 

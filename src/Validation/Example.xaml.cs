@@ -76,14 +76,14 @@ namespace Telerik.Windows.Examples.GridView.Validation
                 return false;
             }
 
-            return Regex.IsMatch(name, @"^([A-Za-z]+\s*)+$");
+            return Regex.IsMatch(name, @"^[A-Za-z][A-Za-z\s]*$");
         }
 
         private static bool ValidatePhone(string phone)
         {
             if (!string.IsNullOrEmpty(phone) && !Regex.IsMatch(phone, @"^([0-9]+\.){3}[0-9]+$"))
             {
-                return Regex.IsMatch(phone, @"^(\([0-9]+\))?\s?([0-9]+(-|\s)*)*[0-9]+\s*$");
+                return Regex.IsMatch(phone, @"^(\([0-9]+\))?\s?[0-9]([0-9\s-]*[0-9])?\s*$");
             }
             else
             {

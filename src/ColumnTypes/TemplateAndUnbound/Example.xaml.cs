@@ -25,7 +25,7 @@ namespace Telerik.Windows.Examples.GridView.ColumnTypes.TemplateAndUnbound
             // The XML ships as an application resource and is read synchronously while the page is
             // constructed.
             StreamResourceInfo xmlStream = Application.GetResourceStream(XmlRepository.GetResourceUri(dataSource));
-            XDocument document = XDocument.Load(XmlReader.Create(xmlStream.Stream));
+            XDocument document = XmlRepository.LoadDocument(xmlStream.Stream);
 
             this.RadGridView1.ItemsSource = GetProducts(document);
         }

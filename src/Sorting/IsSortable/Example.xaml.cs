@@ -26,16 +26,22 @@ namespace Telerik.Windows.Examples.GridView.Sorting.IsSortable
 
         private void ButtonAsc_Click(object sender, RoutedEventArgs e)
         {
-            // Clearing first makes the chosen column the only sort, so any secondary sort from
-            // combo2 is dropped too.
-            this.radGridView1.SortDescriptions.Clear();
-            this.radGridView1.SortDescriptions.Add(new SortDescription(this.combo1.SelectedItem.ToString(), ListSortDirection.Ascending));
+            if (this.combo1.SelectedItem != null)
+            {
+                // Clearing first makes the chosen column the only sort, so any secondary sort from
+                // combo2 is dropped too.
+                this.radGridView1.SortDescriptions.Clear();
+                this.radGridView1.SortDescriptions.Add(new SortDescription(this.combo1.SelectedItem.ToString(), ListSortDirection.Ascending));
+            }
         }
 
         private void ButtonDesc_Click(object sender, RoutedEventArgs e)
         {
-            this.radGridView1.SortDescriptions.Clear();
-            this.radGridView1.SortDescriptions.Add(new SortDescription(this.combo1.SelectedItem.ToString(), ListSortDirection.Descending));
+            if (this.combo1.SelectedItem != null)
+            {
+                this.radGridView1.SortDescriptions.Clear();
+                this.radGridView1.SortDescriptions.Add(new SortDescription(this.combo1.SelectedItem.ToString(), ListSortDirection.Descending));
+            }
         }
 
         private void combo1_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangedEventArgs e)

@@ -75,7 +75,7 @@ namespace Telerik.Windows.Examples
 			if (info == null)
 				return null;
 			
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 			// The document is read on every call, but only the first one fills the cache, so
 			// customers added or removed in memory outlive later calls.
 			if (this.customers == null)
@@ -102,7 +102,7 @@ namespace Telerik.Windows.Examples
 		{
 			var info = System.Windows.Application.GetResourceStream(GetResourceUri(AlphabeticalListOfProductsDataSource));
 
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 
 			// Spaces in these element names are encoded as _x0020_, the way XmlConvert encodes
 			// names.
@@ -134,7 +134,7 @@ namespace Telerik.Windows.Examples
 			if (info == null)
 				return null;
 
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 			return this.GetAddressBookFromDocument(xmlDocument);
 		}
 
@@ -223,6 +223,17 @@ namespace Telerik.Windows.Examples
 		#region Helper Methods
 
 		/// <summary>
+		/// Reads the whole document, then closes the reader and the resource stream.
+		/// </summary>
+		internal static XDocument LoadDocument(System.IO.Stream stream)
+		{
+			using (var reader = System.Xml.XmlReader.Create(stream, new System.Xml.XmlReaderSettings { CloseInput = true }))
+			{
+				return XDocument.Load(reader);
+			}
+		}
+
+		/// <summary>
 		/// Links both ways: each employee gets the orders with its EmployeeID, and each order gets
 		/// its employee. An order whose EmployeeID matches no employee keeps Employee as null.
 		/// </summary>
@@ -248,7 +259,7 @@ namespace Telerik.Windows.Examples
 			if (info == null)
 				return null;
 
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 
 			// Every field except those read optionally must be present; First throws on a missing
 			// element.
@@ -287,7 +298,7 @@ namespace Telerik.Windows.Examples
 			if (info == null)
 				return null;
 
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 
 			// ToList fixes these Order instances, so the ones linked to their details below are
 			// the same ones returned; a lazy query would build fresh, unlinked objects on each
@@ -343,7 +354,7 @@ namespace Telerik.Windows.Examples
 			if (info == null)
 				return null;
 
-			var xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+			var xmlDocument = LoadDocument(info.Stream);
 
 			var orderDetails = xmlDocument.Descendants("Order_x0020_Details").Select(element => new Order_Detail
 			{
@@ -362,7 +373,7 @@ namespace Telerik.Windows.Examples
 			info = System.Windows.Application.GetResourceStream(GetResourceUri("DataSources/Products.xml"));
 			if (info != null)
 			{
-				xmlDocument = XDocument.Load(System.Xml.XmlReader.Create(info.Stream));
+				xmlDocument = LoadDocument(info.Stream);
 
 				// This query is lazy, so each lookup below rebuilds the Product objects from the
 				// document, and details sharing a ProductID get separate instances.
