@@ -50,8 +50,8 @@ namespace Examples.Tests
         {
             var products = new[] { new Product { ProductID = 1 }, new Product { ProductID = 2 } };
 
-            Assert.Same(products[1], XmlRepository.GetProductByPRoductID(products, 2));
-            Assert.Null(XmlRepository.GetProductByPRoductID(products, 3));
+            Assert.Same(products[1], XmlRepository.GetProductByProductID(products, 2));
+            Assert.Null(XmlRepository.GetProductByProductID(products, 3));
         }
 
         [Fact]

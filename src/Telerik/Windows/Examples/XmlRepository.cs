@@ -385,7 +385,7 @@ namespace Telerik.Windows.Examples
 
 				foreach (var orderDetail in orderDetails)
 				{
-					orderDetail.Product = GetProductByPRoductID(products, orderDetail.ProductID);
+					orderDetail.Product = GetProductByProductID(products, orderDetail.ProductID);
 				}
 			}
 
@@ -395,11 +395,11 @@ namespace Telerik.Windows.Examples
 		/// <summary>
 		/// Returns the first product with that ID, or null if none matches.
 		/// </summary>
-		public static Product GetProductByPRoductID(IEnumerable<Product> products, int ProductID)
+		public static Product GetProductByProductID(IEnumerable<Product> products, int productID)
 		{
 			foreach (var product in products)
 			{
-				if (product.ProductID == ProductID)
+				if (product.ProductID == productID)
 				{
 					return product;
 				}
