@@ -53,7 +53,7 @@ namespace Telerik.Windows.Examples.GridView.Search
                                                     .Select(property => property.GetValue(customer, null));
 
             // A row matches when any selected property's text contains the filter.
-            return values.Cast<object>().Where(propertyValue => this.CheckPropertyValue(propertyValue)).Any();            
+            return values.Where(propertyValue => this.CheckPropertyValue(propertyValue)).Any();            
         }
 
         private bool CheckPropertyValue(object propertyValue)
