@@ -30,7 +30,7 @@ namespace Telerik.Windows.Examples.GridView.Grouping
             for (int i = 0; i < this.radGridViewGrouping.GroupDescriptions.Count; i++)
             {
                 RadGroupDescription description = this.radGridViewGrouping.GroupDescriptions[i];
-                if (((Telerik.SilverlightExtensions.PropertyGroupDescription)description).PropertyName == columnName)
+                if (description.PropertyName == columnName)
                 {
                     this.radGridViewGrouping.GroupDescriptions.RemoveAt(i);
                     break;

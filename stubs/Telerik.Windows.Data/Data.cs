@@ -16,7 +16,7 @@ namespace Telerik.Windows.Data
     }
 
     // Groups by a property; the groups are ordered by their name in the given direction.
-    public class RadGroupDescription : Telerik.SilverlightExtensions.PropertyGroupDescription
+    public class RadGroupDescription : System.Windows.Data.PropertyGroupDescription
     {
         public RadGroupDescription(string propertyName, ListSortDirection direction)
             : base(propertyName)
