@@ -165,8 +165,7 @@ namespace Telerik.Windows.Examples
 		{
 			var assemblyName = new System.Reflection.AssemblyName(typeof(ExamplesDB).Assembly.FullName);
 			var fullUri = "/" + assemblyName.Name + ";component/" + resource;
-			var uri = new Uri(fullUri, UriKind.Relative);
-			return uri;
+			return new Uri(fullUri, UriKind.Relative);
 		}
 
 		protected ObservableCollection<Customer> GetCustomersFromDocument(XDocument document)
